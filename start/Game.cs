@@ -11,7 +11,7 @@ using UnityEngine.UI;
 public static class Game
 {
     const float RoadWidth = 18f;
-    public const string Commands =
+    const string Commands =
         "commands: wait S | key up|esc | swipe up|down|left | tap | hold | click score|close|restart|reset|yes|no | background | foreground";
 
     static GameObject runner;

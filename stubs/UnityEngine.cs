@@ -102,7 +102,7 @@ namespace UnityEngine
     // The host's side: the scripts call none of this.
     public static class Engine
     {
-        public const float FrameSeconds = 1f / 60f;
+        const float FrameSeconds = 1f / 60f;
         internal static readonly List<GameObject> scene = new List<GameObject>();
         internal static readonly List<(GameObject obj, float due)> destroys = new List<(GameObject, float)>();
         internal static readonly List<(string path, GameObject prefab)> resources = new List<(string, GameObject)>();
