@@ -46,7 +46,9 @@ public class AdHandler : MonoBehaviour
         }
         else
         {
-            // Not loaded yet: a new request replaces the object, and nothing is shown this time.
+            // Not loaded yet: the object is released and a new request replaces it, and nothing is
+            // shown this time.
+            this.fullAdmob.Destroy();
             this.RequestFull();
         }
 

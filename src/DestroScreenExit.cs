@@ -7,7 +7,7 @@ public class DestroScreenExit : MonoBehaviour
         // Runs for any collider leaving this trigger, but only Road acts.
         if (other.tag == "Road")
         {
-            Destroy(GameObject.FindWithTag("Road"));
+            Destroy(other.gameObject);
         }
     }
 }

@@ -15,8 +15,8 @@ public class RoadGen : MonoBehaviour
     public void GenerateRoad()
     {
 
-        // Instantiate copies roadPrefab's current position. The prefab's position is only changed
-        // after the copy, so it affects the next call, not this one.
+        // Instantiate copies roadPrefab; the copy, not the prefab, is then placed one road's width
+        // along, ahead of the road that touched the wall.
         GameObject newRoad;
 
         // This variable stand for road since there are more than one road.
@@ -35,7 +35,7 @@ public class RoadGen : MonoBehaviour
          * 
 
          */
-        roadPrefab.transform.position = new Vector2(newRoad.transform.GetComponent<SpriteRenderer>().bounds.size.x, -2.47f);
+        newRoad.transform.position = new Vector2(newRoad.transform.GetComponent<SpriteRenderer>().bounds.size.x, -2.47f);
 
     }
 

@@ -182,7 +182,7 @@ public class UserInterface : MonoBehaviour
             if (Input.GetKeyDown(moveUp))
             {
                 // restartAgainPermission is false throughout play, so this block only runs before
-                // the first game and from 1 second after a crash.
+                // the first game, while play is paused and from 1 second after a crash.
                 if (isEnd == true)
                 {
                     StartAgain();
@@ -249,6 +249,7 @@ public class UserInterface : MonoBehaviour
         {
             // pauseToggle starts false, so only every second Escape press acts. It pauses a
             // running game or quits one that is already stopped, including before the first start.
+            // A paused game resumes, as it starts, with a swipe up or the moveUp key.
             if (pauseToggle)
             {
                 // If the Game is already pause does quit the game
@@ -259,6 +260,7 @@ public class UserInterface : MonoBehaviour
                 else
                 {
                     Time.timeScale = 0;
+                    restartAgainPermission = true;
                 }
             }
 
@@ -364,8 +366,8 @@ public class UserInterface : MonoBehaviour
         restartAgainPermission = true;
     }
     /// <summary>
-    /// Permission is cleared here, so start and restart input is ignored until the next game over
-    /// plus 1 second.
+    /// Permission is cleared here, so start and restart input is ignored until the next pause, or
+    /// the next game over plus 1 second.
     /// </summary>
     void StartGame()
     {
@@ -380,13 +382,15 @@ public class UserInterface : MonoBehaviour
     }
 
     /// <summary>
-    /// Only pausing is handled. Coming back to the app leaves timeScale at 0.
+    /// Going to the background pauses a running game. Coming back leaves timeScale at 0 until a
+    /// swipe up or the moveUp key resumes it, as after Escape.
     /// </summary>
     void OnApplicationPause(bool pauseState)
     {
-        if (pauseState)
+        if (pauseState && Time.timeScale != 0)
         {
             Time.timeScale = 0;
+            restartAgainPermission = true;
         }
     }
 

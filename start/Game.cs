@@ -82,7 +82,7 @@ public static class Game
         Engine.Prefab(cloud);
         new GameObject("Background").AddComponent<Backgroundgen>().cloudprefab = cloud;
 
-        var road = Box("Road", "Road", RoadWidth, -2.47f, RoadWidth, 0.1f, true);
+        var road = Box("Road", "Road", 0f, 0f, RoadWidth, 0.1f, true);
         road.AddComponent<SpriteRenderer>().size = new Vector2(RoadWidth, 1f);
         road.AddComponent<MoveObstacle>();
         Engine.Prefab(road);

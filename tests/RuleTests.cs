@@ -49,12 +49,13 @@ public class RuleTests : Play
     }
 
     [Fact]
-    public void Escape_acts_on_every_second_press_and_a_restart_waits_a_second()
+    public void Escape_acts_on_every_second_press_the_moveUp_key_resumes_and_a_restart_waits_a_second()
     {
         Assert.Contains("running", Do("key up", "key esc"));
         Assert.Contains("frozen", Do("key esc"));
         Do("key esc");
         Assert.False(Engine.QuitRequested);
+        Assert.Contains("running", Do("key up"));
 
         Game.Launch(Prefs, 7);
         Do("key up");
