@@ -12,7 +12,7 @@ public class Backgroundgen : MonoBehaviour
     IEnumerator SpawnObject(float seconds)
     {
         yield return new WaitForSeconds(seconds);
-        GameObject cloud = Instantiate(cloudprefab, pos, Quaternion.identity) as GameObject;
+        GameObject cloud = Instantiate(cloudprefab, pos, Quaternion.identity);
         // Clouds are removed 8.5 seconds after spawning, wherever they are.
         Destroy(cloud, 8.5f);
         isSpawning = false;

@@ -67,7 +67,7 @@ public class ObstacleGen : MonoBehaviour
         yield return new WaitForSeconds(seconds);
 
         // Create object from Resources
-        GameObject obstacle = Instantiate(Obstacle[choose], pos, Quaternion.identity) as GameObject;
+        GameObject obstacle = Instantiate(Obstacle[choose], pos, Quaternion.identity);
 
         // Destory object not to produce useless object consuming memory
         Destroy(obstacle, 4.0f);
