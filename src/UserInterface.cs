@@ -131,12 +131,10 @@ public class UserInterface : MonoBehaviour
         restart = gameobj.GetComponent<ScoreAndSpeed>();
 
         // Since the general script of the game used with methods and functionality is considered according to necessity.
-        GameObject gameobj2 = GameObject.FindWithTag("Player");
-        SCCount = gameobj2.GetComponent<SGHSC>();
+        SCCount = gameobj.GetComponent<SGHSC>();
 
         // One of fundamental script to control ads mechanism
-        GameObject gameobj3 = GameObject.FindWithTag("Player");
-        adObj = gameobj3.GetComponent<AdHandler>();
+        adObj = gameobj.GetComponent<AdHandler>();
 
         // Banner can showen in the intro 
         adObj.ShowBanner();
