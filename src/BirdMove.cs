@@ -6,8 +6,8 @@ public class BirdMove : MonoBehaviour
     public float birdSpeed;
     void Start()
     {
-        GameObject g = GameObject.FindWithTag("Player");
-        speed = g.GetComponent<ScoreAndSpeed>();
+        GameObject player = GameObject.FindWithTag("Player");
+        speed = player.GetComponent<ScoreAndSpeed>();
         // The integer Range excludes its maximum, so this is only 0 or 1.
         int random = Random.Range(0, 2);
         switch (random)

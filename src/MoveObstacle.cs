@@ -15,11 +15,11 @@ public class MoveObstacle : MonoBehaviour {
     void Start()
     {
         // If there are 2 different class, there is not any problem when you reference the same script
-        GameObject restart = GameObject.FindWithTag("Player");
+        GameObject player = GameObject.FindWithTag("Player");
         // The speed comes from the ScoreAndSpeed on the Player-tagged object, so every obstacle
         // shares one increaseFactor. At the starting 0.16 an obstacle moves (0.16 + 0.1) * 30 =
         // 7.8 units per second.
-        speed= restart.GetComponent<ScoreAndSpeed>();
+        speed= player.GetComponent<ScoreAndSpeed>();
     }
 
     //Grabcontrol script to make sure they are moving constantly in each frame

@@ -84,10 +84,10 @@ public class ObstacleGen : MonoBehaviour
     void Update()
     {
         // Gets bird quantity
-        GameObject[] allObjects = GameObject.FindGameObjectsWithTag("Bird");
+        GameObject[] allBirds = GameObject.FindGameObjectsWithTag("Bird");
         // This counts birds alive right now. Each spawned object is destroyed 4 seconds after it
         // appears, which caps how many can stack up.
-        int length = allObjects.Length;
+        int length = allBirds.Length;
         
         // Not to send new request if it has not finished yet
         // Extra bug prevention

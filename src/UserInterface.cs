@@ -91,7 +91,7 @@ public class UserInterface : MonoBehaviour
 
 
     // Previous Scripts form UI 
-    private ScoreAndSpeed restart;
+    private ScoreAndSpeed scoreAndSpeed;
     private SGHSC SCCount;
     private AdHandler adObj;
 
@@ -128,7 +128,7 @@ public class UserInterface : MonoBehaviour
         GameObject gameobj = GameObject.FindWithTag("Player");
         // ScoreAndSpeed, SGHSC and AdHandler are all looked up on the Player-tagged object. If one
         // is missing, the later calls on it throw.
-        restart = gameobj.GetComponent<ScoreAndSpeed>();
+        scoreAndSpeed = gameobj.GetComponent<ScoreAndSpeed>();
 
         // Since the general script of the game used with methods and functionality is considered according to necessity.
         SCCount = gameobj.GetComponent<SGHSC>();
@@ -356,7 +356,7 @@ public class UserInterface : MonoBehaviour
         // mid-animation.
         scoreButton.SetActive(true);
     }
-    IEnumerator EndofGameWaitTİme() {
+    IEnumerator EndofGameWaitTime() {
         // WaitForSecondsRealtime is required here. EndGame sets timeScale to 0, so a scaled wait
         // would never end and restarting would stay blocked.
         yield return new WaitForSecondsRealtime(1);
@@ -413,7 +413,7 @@ public class UserInterface : MonoBehaviour
         startText.enabled = true;
 
         // Permit a restart 1 sec. after the end of game
-        StartCoroutine(EndofGameWaitTİme());
+        StartCoroutine(EndofGameWaitTime());
 
         /*
          * The timescale is reset to 0 in the game.
@@ -424,12 +424,12 @@ public class UserInterface : MonoBehaviour
         Time.timeScale = 0;
 
         // Panel has updated and controlled with ScoreAndSpeed class static value 
-        highScoreSend = (int)restart.number;
+        highScoreSend = (int)scoreAndSpeed.number;
         // The score is truncated to an int for both highScoreSend and "HI", for example 1234.9
         // becomes 1234.
-        if (highScoreInt < restart.number)
+        if (highScoreInt < scoreAndSpeed.number)
         {
-            highScoreInt = (int)restart.number;
+            highScoreInt = (int)scoreAndSpeed.number;
         }
         HighScore.text = "HI " + (highScoreInt).ToString("00000");
 
@@ -469,7 +469,7 @@ public class UserInterface : MonoBehaviour
             Destroy(item);
         }
         // Score and speed go back to their start values before StartGame sets timeScale to 1.
-        restart.Restart();
+        scoreAndSpeed.Restart();
 
         // The game restarts.
         StartGame();
